@@ -12,7 +12,7 @@ namespace XML_Joiner
 		string lnSep = System.Environment.NewLine;
 		internal string[] Reader(string file)
 		{
-			string[] value = new string[1];
+			string[] value = new string[0];
 			try
 			{
 				value = File.ReadAllLines(file);

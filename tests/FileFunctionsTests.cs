@@ -88,7 +88,7 @@ namespace XML_Joiner
 			string missing = Path.Combine(folder, "missing.txt");
 			string[] value = null;
 			Assert.Equal("m14", Caption(() => value = files.Reader(missing)));
-			Assert.Equal(new string[1], value);
+			Assert.Empty(value);
 			Assert.Equal("m14", Caption(() => value = files.Reader(missing, latin)));
 			Assert.Empty(value);
 			Assert.Equal("m14", Caption(() => files.Writer(new[] { "one" }, Path.Combine(folder, "none", "a.txt"))));
