@@ -55,12 +55,12 @@ namespace XML_Joiner
 			}
 			return value;
 		}
-		internal string[] Reader(string file, System.Text.Encoding code)
+		internal string[] Reader(string file, System.Text.Encoding encoding)
 		{
 			string[] value = new string[0];
 			try
 			{
-				value = File.ReadAllLines(file, code);
+				value = File.ReadAllLines(file, encoding);
 			}
 			catch (System.UnauthorizedAccessException)
 			{
@@ -229,11 +229,11 @@ namespace XML_Joiner
 				MessageBox.Show(language[16], language[10], MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
-		internal void Writer(string[] Text, string file, System.Text.Encoding code)
+		internal void Writer(string[] Text, string file, System.Text.Encoding encoding)
 		{
 			try
 			{
-				File.WriteAllLines(file, Text, code);
+				File.WriteAllLines(file, Text, encoding);
 			}
 			catch (System.UnauthorizedAccessException)
 			{
